@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AIVehicle : MonoBehaviour {
+
+	public VehicleStatus vehicleStatus;
+	public GameObject LastCamera;  // shown when the player finishes the race
+}

@@ -1,0 +1,5 @@
+// Plain stand-in for the Unity engine.
+namespace UnityEngine {
+
+	public class Camera : Behaviour { }
+}

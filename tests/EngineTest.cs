@@ -1,0 +1,22 @@
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one static world, so the tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty world: no objects, prefs or pending calls, time 0.
+/// </summary>
+public abstract class EngineTest {
+
+	protected EngineTest () {
+		Engine.Reset ();
+	}
+
+	// A component on a new object; an inactive object wakes it at its first SetActive (true).
+	protected static T Make<T> (string name = "object", bool active = true) where T : Component, new() {
+		GameObject go = new GameObject (name);
+		go.SetActive (active);
+		return go.AddComponent<T> ();
+	}
+}
