@@ -108,9 +108,8 @@ public class GuideText : MonoBehaviour
 	{
 
 
-		// Reads AIVehicle before checking the tag, so on a car-drive point any collider without an
-		// AIVehicle makes this line throw before later blocks run.
-		if (isCarDrivePoint && other.GetComponent<AIVehicle>().vehicleStatus ==  VehicleStatus.Player)
+		// A collider without an AIVehicle (a player on foot) is not the player's car.
+		if (isCarDrivePoint && other.GetComponent<AIVehicle>()?.vehicleStatus ==  VehicleStatus.Player)
 		{
 			// Only the first slot is tested; an empty array throws here, and a null in a later
 			// slot throws inside the loop.
@@ -248,7 +247,7 @@ public class GuideText : MonoBehaviour
 			GetCarMessage.SetActive (true);
 		} 
 
-		if (isShootAreaPoint && other.GetComponent<AIVehicle>().vehicleStatus ==  VehicleStatus.Player)
+		if (isShootAreaPoint && other.GetComponent<AIVehicle>()?.vehicleStatus ==  VehicleStatus.Player)
 		{
 			if (nextPoint[0] != null)
 			{
@@ -279,9 +278,9 @@ public class GuideText : MonoBehaviour
 			FindObjectOfType<OpenWorldHandler> ().SetLevelComplete (levelnumber);
 			}
 
-			// This condition is true unless all three flags are set at once, so a passenger or
-			// weapon point that also has isDialoguePoint still runs the dialogue block.
-			if(!isPassengerPoint || !isPassengerDrop || !isWeaoponPickUpPoint)
+			// Passenger, drop and weapon points are left for the car, so a player on foot does not
+			// run the dialogue there and turn the point off.
+			if(!isPassengerPoint && !isPassengerDrop && !isWeaoponPickUpPoint)
 
 			{
 				guidController.btnSkip.SetActive (true);
@@ -661,9 +660,8 @@ public class GuideText : MonoBehaviour
 			{
 				cars [i].isKinematic = true;
 			} 
-			// Unlike the gym and club, which only hide it, the house entry destroys the outdoor
-			// scene root, so it cannot be re-shown by SetActive.
-			Destroy (gameController.CompleteScene);
+			// Hidden as the gym and club do, so the house exit can show it again.
+			gameController.CompleteScene.SetActive (false);
 			player.gameObject.transform.position = playerPosition [0].transform.position;
 		}
 	}

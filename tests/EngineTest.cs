@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -5,12 +6,15 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty world: no objects, prefs or pending calls, time 0.
+/// Each test starts from an empty world: no objects, prefs or pending calls, time 0, and the game's
+/// global state cleared.
 /// </summary>
 public abstract class EngineTest {
 
 	protected EngineTest () {
 		Engine.Reset ();
+		foreach (FieldInfo field in typeof(GlobalConstant).GetFields ())
+			field.SetValue (null, System.Activator.CreateInstance (field.FieldType));
 	}
 
 	// A component on a new object; an inactive object wakes it at its first SetActive (true).
