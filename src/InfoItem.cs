@@ -67,7 +67,7 @@ public class InfoItem : MonoBehaviour {
 				crossCheckPointCounter = nodeCounter.CheckPointNum;
 			}
 
-			if (nextNode != null)
+			if (nodeCounter.node.nextNode != null)
 			{
 				target = nodeCounter.node.nextNode;
 			}
