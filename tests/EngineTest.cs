@@ -23,4 +23,10 @@ public abstract class EngineTest {
 		go.SetActive (active);
 		return go.AddComponent<T> ();
 	}
+
+	protected static GameObject Hidden (string name) {
+		GameObject go = new GameObject (name);
+		go.SetActive (false);
+		return go;
+	}
 }

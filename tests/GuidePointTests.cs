@@ -58,12 +58,6 @@ public class GuidePointTests : EngineTest {
 		Make<OpenWorldHandler> ();
 	}
 
-	static GameObject Hidden (string name) {
-		GameObject go = new GameObject (name);
-		go.SetActive (false);
-		return go;
-	}
-
 	// A point as the scene holds it, with the given flags.
 	GuideText Point (Action<GuideText> flags) {
 		GuideText point = Make<GuideText> ("point", false);
