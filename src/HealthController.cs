@@ -71,7 +71,7 @@ public class HealthController : MonoBehaviour {
 			GlobalConstant.playerHealth--;
 			if(HWRWeaponSystem.WeaponSystem.Pool != null) 
 			{
-				var newInstantObj = HWRWeaponSystem.WeaponSystem.Pool.Instantiate(bloodparticle,particlePos.transform.position,particlePos.transform.rotation,1);
+				HWRWeaponSystem.WeaponSystem.Pool.Instantiate(bloodparticle,particlePos.transform.position,particlePos.transform.rotation,1);
 					
 			}
 
