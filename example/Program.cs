@@ -65,7 +65,7 @@ public static class Program {
 			was [item.Key] = item.Value ();
 
 		story.gameObject.SetActive (true);
-		for (int frame = 0; frame <= seconds * 50; frame++) {
+		for (int frame = 0; frame <= seconds * Engine.FramesPerSecond; frame++) {
 			if (frame > 0)
 				Engine.Frame ();
 			foreach (var item in shown)

@@ -18,7 +18,7 @@ namespace UnityEngine {
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<Routine> routines = new List<Routine> ();
 		static List<Tuple<double, Action>> pending = new List<Tuple<double, Action>> ();
-		internal const int FramesPerSecond = 50;
+		public const int FramesPerSecond = 50;
 		internal static double now;
 		static int frames;
 
